@@ -1,0 +1,23 @@
+using GoogleMobileAds.Api;
+using System.Collections.Generic;
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Reads a loaded custom template ad's assets by key and reports clicks and impressions back.
+    /// </summary>
+    public interface ICustomNativeTemplateClient
+    {
+        string GetTemplateId();
+        
+        byte[] GetImageByteArray(string key);
+
+        List<string> GetAvailableAssetNames();
+        
+        string GetText(string key);
+        
+        void PerformClick(string assetName);
+
+        void RecordImpression();
+    }
+}
