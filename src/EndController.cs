@@ -24,6 +24,8 @@ public class EndController : MonoBehaviour
 
     Vector3 startPosition;
 
+    TouchPoint allPos;
+
     float time;
 
     public float fadetime;
@@ -99,6 +101,17 @@ public class EndController : MonoBehaviour
 
     public void CheckAction()
     {
+        if (CheckTouchPos(allPos))
+        {
+            searchSound.Play();
+            SaveData();
+            StartCoroutine(GoTitle());
+        }
+    }
+    IEnumerator GoTitle()
+    {
+        yield return new WaitForSeconds(0.5f);
+        SceneManager.LoadScene("Title");
     }
 
     IEnumerator ReturnFadeIn()
@@ -214,6 +227,6 @@ public class EndController : MonoBehaviour
     }
     void SetPos()
     {
-
+        allPos = new TouchPoint(0f, 0f, 720f, 1160f);
     }
 }

@@ -1,13 +1,15 @@
-// Plays the game through the host as the start command does, with a fresh prefs file, and keeps
+// Plays the game through the host as the start command does, on a fresh prefs file, and keeps
 // what it printed. The engine's state is static, so no two tests run at once.
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class Game : IDisposable {
-    public readonly string prefsFile = Path.GetTempFileName();
+    readonly string prefsFile = Path.GetTempFileName();
     readonly TextWriter console = Console.Out;
     StringWriter output = new StringWriter();
     Player player;
@@ -19,8 +21,15 @@ public class Game : IDisposable {
 
     // Starts the program (again) on the same prefs file.
     public void Start() {
+        output = new StringWriter();
         Console.SetOut(output);
         player = new Player(prefsFile);
+    }
+
+    // Quits, so that the prefs file is written, and starts again.
+    public void Restart() {
+        player.Run("quit");
+        Start();
     }
 
     // Runs the commands, one a line, and gives what they printed.
@@ -33,12 +42,42 @@ public class Game : IDisposable {
         return output.ToString();
     }
 
-    // What the last command of the last Run left on the screen.
+    // The first run in English, up to Main with its opening fade done.
+    public string ToMain() {
+        return Run("tap 360 500\nwait 1.2\ntap 360 600\nwait 2.5");
+    }
+
+    // Presses the item box that shows the item's small image.
+    public string Press(string item) {
+        Match box = Regex.Match(Screen, @"itemBoxImage(\d) = ItemSmall/" + item + "\n");
+        Assert.True(box.Success, item + " is in no box:\n" + Screen);
+        return Run("press itemBox" + box.Groups[1].Value);
+    }
+
+    // What the last command left on the screen.
     public string Screen {
         get {
             string text = output.ToString();
             return text.Substring(text.LastIndexOf("scene: ", StringComparison.Ordinal));
         }
+    }
+
+    // Fails, showing the screen, unless the screen holds the line.
+    public void Shows(string line) {
+        Assert.True(Screen.Contains(line + "\n"), line + " is not on the screen:\n" + Screen);
+    }
+
+    // Quits and sets keys of the saved game in the prefs file, as "KEY=VALUE", then starts again.
+    public void Saved(params string[] changes) {
+        player.Run("quit");
+        string[] lines = File.ReadAllLines(prefsFile);
+        foreach (string change in changes) {
+            string[] pair = change.Split('=');
+            int i = Array.FindIndex(lines, line => line.StartsWith(pair[0] + "\t"));
+            lines[i] = string.Join("\t", lines[i].Split('\t').Take(2)) + "\t" + pair[1];
+        }
+        File.WriteAllLines(prefsFile, lines);
+        Start();
     }
 
     public void Dispose() {
