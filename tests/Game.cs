@@ -15,6 +15,8 @@ public class Game : IDisposable {
     Player player;
 
     public Game() {
+        UnityEngine.Screen.width = 720;
+        UnityEngine.Screen.height = 1280;
         File.Delete(prefsFile);
         Start();
     }
@@ -42,9 +44,17 @@ public class Game : IDisposable {
         return output.ToString();
     }
 
-    // The first run in English, up to Main with its opening fade done.
-    public string ToMain() {
-        return Run("tap 360 500\nwait 1.2\ntap 360 600\nwait 2.5");
+    // The first run, in English or Japanese, up to Main once taps are taken there.
+    public string ToMain(bool japanese = false) {
+        return Run("tap 360 " + (japanese ? 800 : 500) + "\nwait 1.2\ntap 360 600\nwait 2.5");
+    }
+
+    // From a first run to the End: a saved game at the open door out, started again, and the
+    // door tapped once the game's opening fade is over.
+    public string ToEnd() {
+        ToMain();
+        Saved("FLAG0=True", "DIRECTION=1W");
+        return Run("wait 1.2\ntap 360 600\nwait 5\ntap 360 700\nwait 3.5");
     }
 
     // Presses the item box that shows the item's small image.
