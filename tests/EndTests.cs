@@ -40,7 +40,7 @@ public class EndTests {
             game.Shows("LANGUAGE = ETC/SELECTLANGUAGE");
             game.ToMain();
             game.Shows("baseLayer = Room/1N_CAMERA");
-            Assert.DoesNotContain("itemBoxImage", game.Screen);
+            Assert.Equal("", game.Boxes);
         }
     }
 }

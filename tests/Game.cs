@@ -54,7 +54,13 @@ public class Game : IDisposable {
     public string ToEnd() {
         ToMain();
         Saved("FLAG0=True", "DIRECTION=1W");
-        return Run("wait 1.2\ntap 360 600\nwait 5\ntap 360 700\nwait 3.5");
+        Resume();
+        return Run("tap 360 700\nwait 3.5");
+    }
+
+    // A saved game: past the title's opening lock to Main, once its opening fade is over.
+    public string Resume() {
+        return Run("wait 1.2\ntap 360 600\nwait 5");
     }
 
     // Presses the item box that shows the item's small image.
@@ -70,6 +76,11 @@ public class Game : IDisposable {
             string text = output.ToString();
             return text.Substring(text.LastIndexOf("scene: ", StringComparison.Ordinal));
         }
+    }
+
+    // The small images in the item boxes, in order.
+    public string Boxes {
+        get { return string.Join(" ", Regex.Matches(Screen, @"itemBoxImage\d = (\S+)").Select(box => box.Groups[1].Value)); }
     }
 
     // Fails, showing the screen, unless the screen holds the line.
