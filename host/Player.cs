@@ -48,9 +48,7 @@ public class Player {
                 Frame();
             }
         } else if (words[0] == "quit") {
-            foreach (GameObject o in GameObject.all.ToArray()) {
-                Send(o, "OnApplicationQuit");
-            }
+            Broadcast("OnApplicationQuit");
             PlayerPrefs.Save();
             return false;
         } else {
@@ -93,10 +91,13 @@ public class Player {
         MonoBehaviour.StopAllRoutines();
         sceneName = name;
         build();
-        foreach (string message in new[] { "Awake", "Start" }) {
-            foreach (GameObject o in GameObject.all.ToArray()) {
-                Send(o, message);
-            }
+        Broadcast("Awake");
+        Broadcast("Start");
+    }
+
+    static void Broadcast(string message) {
+        foreach (GameObject o in GameObject.all.ToArray()) {
+            Send(o, message);
         }
     }
 
