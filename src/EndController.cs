@@ -103,6 +103,7 @@ public class EndController : MonoBehaviour
     {
         if (CheckTouchPos(allPos))
         {
+            disabledUI = true;
             searchSound.Play();
             SaveData();
             StartCoroutine(GoTitle());

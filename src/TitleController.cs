@@ -222,8 +222,9 @@ public class TitleController : MonoBehaviour {
         } else {
             if (CheckTouchPos(allPos)) {
                 searchSound.Play();
-                // Waits 1 s, puts the loading sprite on OW2, waits 0.5 s more, saves, then loads
-                // Main.
+                // Taps stay locked from here. Waits 1 s, puts the loading sprite on OW2, waits
+                // 0.5 s more, saves, then loads Main.
+                stopTouch = true;
                 StartCoroutine(LoadingGame());
             }
         }
