@@ -87,6 +87,7 @@ public class Player {
             return;
         }
         Console.WriteLine("load: " + name);
+        Broadcast("OnDestroy");
         GameObject.all.Clear();
         MonoBehaviour.StopAllRoutines();
         sceneName = name;

@@ -137,6 +137,11 @@ public class InfoController : MonoBehaviour {
         SaveData();
     }
 
+    // Leaving the screen releases this visit's ad; the next visit's Awake requests a new one.
+    private void OnDestroy() {
+        interstitial.Destroy();
+    }
+
     public void RequestInterstitial() {
         if (is_close_interstitial) {
             interstitial.Destroy();
