@@ -2186,13 +2186,13 @@ public class GameController : MonoBehaviour
 
 	//エンド処理
 	IEnumerator EndAnime(){
-		time = 0.0f;
-		fadetime = 3.0f;
-		fadingAlpha = 0.0f; 
+		float time = 0.0f;
+		float fadetime = 3.0f;
+		float fadingAlpha = 0.0f; 
 		fadingSprite.sprite = Resources.Load<Sprite>("ETC/WHITE");
 		fadingSprite.material.color = new Color (1.0f, 1.0f, 1.0f, fadingAlpha);
 		// This fades to white over 3 seconds, saves, then loads the End scene. The UI is not
-		// locked here.
+		// locked here. Its clock is its own, so a fade-in still running can't hold it back.
 		while (fadingAlpha <= 1.0f) {
 			time += Time.deltaTime;
 			yield return new WaitForSeconds(Time.deltaTime);

@@ -167,4 +167,15 @@ public class MainTests {
             Assert.Equal(8, PlayerPrefs.GetInt("GREENKEY"));
         }
     }
+
+    [Fact]
+    public void TheOpenDoorLeadsOutDuringTheOpeningFade() {
+        using (Game game = new Game()) {
+            game.ToMain();
+            game.Saved("FLAG0=True", "DIRECTION=1W");
+            game.Run("wait 1.2\ntap 360 600\nwait 3");
+            game.Shows("fadingMask = ETC/WHITE alpha 0.75");
+            Assert.Contains("load: End", game.Run("tap 360 700\nwait 3.1"));
+        }
+    }
 }
