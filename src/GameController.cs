@@ -290,48 +290,41 @@ public class GameController : MonoBehaviour
 	TouchPoint greenKeyPos;
 	TouchPoint orangePos;
 
-	//mayio
+	//Maio
 	public string MEDIA_ID; 
 
 	////////////////////////////////////////////////////////////////
 	//初期化処理
 	void Start()
 	{
-		//mayio
-		Maio.InitializedEventHandler M01 = () => { 
+		//Maio
+		Maio.OnInitialized += () => { 
 			Debug.Log ("Maio.OnInitialized"); 
 		}; 
-		Maio.OnInitialized += M01;
 
-		Maio.ChangedCanShowEventHandler M02 = (zoneId, newValue) => { 
+		Maio.OnChangedCanShow += (zoneId, newValue) => { 
 			Debug.Log (string.Format ("Maio.OnChangedCanShow('{0}', {1})", zoneId, newValue)); 
 		}; 
-		Maio.OnChangedCanShow += M02;
 
-		Maio.StartAdEventHandler M03 = (zoneId) => { 
+		Maio.OnStartAd += (zoneId) => { 
 			Debug.Log(string.Format("Maio.OnStartAd('{0}')", zoneId)); 
 		}; 
-		Maio.OnStartAd += M03;
 
-		Maio.FinishedAdEventHandler M04 = (zoneId, playtime, skipped, rewardParam) => { 
+		Maio.OnFinishedAd += (zoneId, playtime, skipped, rewardParam) => { 
 			Debug.Log (string.Format ("Maio.OnFinishedAd('{0}', {1}, {2}, '{3}')", zoneId, playtime, skipped, rewardParam)); 
 		}; 
-		Maio.OnFinishedAd += M04;
 
-		Maio.ClickedAdEventHandler M05 = (zoneId) => { 
+		Maio.OnClickedAd += (zoneId) => { 
 			Debug.Log(string.Format("Maio.OnClickedAd('{0}')", zoneId));
 		}; 
-		Maio.OnClickedAd += M05;
 
-		Maio.ClosedAdEventHandler M06 = (zoneId) => { 
+		Maio.OnClosedAd += (zoneId) => { 
 			Debug.Log(string.Format("Maio.OnClosedAd('{0}')", zoneId));
 		}; 
-		Maio.OnClosedAd += M06;
 
-		Maio.FailedEventHandler M07 = (zoneId, reason) => { 
+		Maio.OnFailed += (zoneId, reason) => { 
 			Debug.Log(string.Format("Maio.OnFailed('{0}', {1}", zoneId, reason)); 
 		}; 
-		Maio.OnFailed += M07;
 
 		Maio.Start(MEDIA_ID);
 
