@@ -416,8 +416,7 @@ public class GameController : MonoBehaviour
 		disabledUI = true;
 		if (entryFlag) {
 			entryFlag = false;
-			var loadAssetName = "ETC/WHITE";
-			fadingSprite.sprite = Resources.Load<Sprite> (loadAssetName);
+			fadingSprite.sprite = Resources.Load<Sprite> ("ETC/WHITE");
 
 		} else if (fadeFlag) {
 			fadeFlag = false;
@@ -2590,8 +2589,7 @@ public class GameController : MonoBehaviour
 
 	//画像を表示
 	void SetSceneImage(string imgName, int i) {
-		var loadAssetName = imgName;
-		var sprite = Resources.Load<Sprite>(loadAssetName);
+		var sprite = Resources.Load<Sprite>(imgName);
 		switch (i) {
 		case 0:
 			baseSprite.sprite = sprite;
