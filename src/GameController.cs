@@ -466,13 +466,13 @@ public class GameController : MonoBehaviour
 
 	//アイテムステータスを読み込み
 	int GetItemStatus(string str){
-		// An unknown name reads as 0, the same as an item still in its starting place.
+		// An unknown name reads as ORIGIN, the same as an item still in its starting place.
 		for (int i = 0; i < item.Length; i++) { 
 			if (item [i].itemName == str) { 
 				return item [i].itemStatus; 
 			} 
 		} 
-		return 0; 
+		return ORIGIN; 
 	}
 
 	//方向ボタン変更
@@ -585,14 +585,14 @@ public class GameController : MonoBehaviour
 				if (springDoorOpen) {
 					baseStr = "1N_LAST";
 				} else if (iglooDoorOpen) {
-					if (GetItemStatus ("MATCH") != 0) {
+					if (GetItemStatus ("MATCH") != ORIGIN) {
 						if (GetItemStatus ("AX") == DISPOSED) {
 							baseStr = "1N_CUT";
 						} else {
 							baseStr = "1N_PRECUT";
 						}
 					} else if (GetItemStatus ("LADDER") == DISPOSED) {
-						if (GetItemStatus ("CUBE") == 0) {
+						if (GetItemStatus ("CUBE") == ORIGIN) {
 							baseStr = "1N_LADDER_CUBE";
 						} else {
 							baseStr = "1N_LADDER";
@@ -600,8 +600,8 @@ public class GameController : MonoBehaviour
 					} else {
 						baseStr = "1N_OPEN";
 					}
-				} else if (GetItemStatus ("ORANGEKEY") == 0) {
-					if (GetItemStatus ("CAMERA") == 0) {
+				} else if (GetItemStatus ("ORANGEKEY") == ORIGIN) {
+					if (GetItemStatus ("CAMERA") == ORIGIN) {
 						baseStr = "1N_CAMERA";
 					} else {
 						baseStr = "1N_BEAR";
@@ -617,7 +617,7 @@ public class GameController : MonoBehaviour
 				if (springDoorOpen) {
 					baseStr = "1W_OPEN";
 				}
-				if (GetItemStatus ("SKEWER") == 0) {
+				if (GetItemStatus ("SKEWER") == ORIGIN) {
 					ol1Str = "1W_SKEWER";
 				}
 			} else if (directionName == "1S") {
@@ -637,7 +637,7 @@ public class GameController : MonoBehaviour
 						baseStr = (orangeKey == DISPOSED ? "1S_FALLENHAT_HINT" : "1S_FALLENHAT_UP") + hatUp;
 						break;
 					case 3:
-						if (orangeKey == 0) {
+						if (orangeKey == ORIGIN) {
 							baseStr = "1S_FALLENHAT_UP3_KEY";
 						} else if (orangeKey == DISPOSED) {
 							baseStr = "1S_FALLENHAT_HINT3";
@@ -683,11 +683,11 @@ public class GameController : MonoBehaviour
 					baseStr = "2N_FISH";
 				}
 			} else if (directionName == "2E") {
-				if (GetItemStatus ("LADDER") == 0) {
+				if (GetItemStatus ("LADDER") == ORIGIN) {
 					baseStr = "2E_LADDER";
 				}
 				if (fishGimmick) {
-					if (GetItemStatus ("BAKED_FISH") == 0) {
+					if (GetItemStatus ("BAKED_FISH") == ORIGIN) {
 						baseStr = "2E_FISH";
 					} else {
 						baseStr = "2E_FIRE";
@@ -700,7 +700,7 @@ public class GameController : MonoBehaviour
 					baseStr = "2E_FIREWOOD";
 				}
 			} else if (directionName == "2W") {
-				if (GetItemStatus ("LINE") == 0) {
+				if (GetItemStatus ("LINE") == ORIGIN) {
 					if (GetItemStatus ("CUBE") == DISPOSED) {
 						if (roomLgt) {
 							baseStr = "2W_LINE_LGTON_CUBE";
@@ -717,10 +717,10 @@ public class GameController : MonoBehaviour
 				} else {
 					baseStr = "2W_LGTON";
 				}
-				if (GetItemStatus ("CAMERA") == 0) {
+				if (GetItemStatus ("CAMERA") == ORIGIN) {
 					ol1Str = "2W_CAMERA";
 				}
-			} else if (directionName == "2S" && GetItemStatus ("BAMBOO") == 0) {
+			} else if (directionName == "2S" && GetItemStatus ("BAMBOO") == ORIGIN) {
 				baseStr = "2S_BAMBOO";
 			}
 			AddScenePrefix ("Room/");
@@ -729,7 +729,7 @@ public class GameController : MonoBehaviour
 			baseStr = sceneName;
 			if (sceneName == "BONFIRE") {
 				if (fishGimmick) {
-					if (GetItemStatus ("BAKED_FISH") == 0) {
+					if (GetItemStatus ("BAKED_FISH") == ORIGIN) {
 						baseStr = "BONFIRE_BAKEDFISH";
 					} else {
 						baseStr = "BONFIRE_FIRE";
@@ -744,26 +744,26 @@ public class GameController : MonoBehaviour
 					baseStr = "BONFIRE_FIREWOOD";
 				}
 			}
-			if (sceneName == "GROUND" && GetItemStatus ("SKEWER") == 0) {
+			if (sceneName == "GROUND" && GetItemStatus ("SKEWER") == ORIGIN) {
 				baseStr = "GROUND_SKEWER";
 			}
 			if (sceneName == "TREE") {
-				if (GetItemStatus ("ORANGE") == 0) {
+				if (GetItemStatus ("ORANGE") == ORIGIN) {
 					baseStr = "TREE_ORANGE";
-				} else if (GetItemStatus ("MATCH") == 0 && GetItemStatus ("LADDER") == DISPOSED) {
-					if (GetItemStatus ("NAIL") == 0) {
+				} else if (GetItemStatus ("MATCH") == ORIGIN && GetItemStatus ("LADDER") == DISPOSED) {
+					if (GetItemStatus ("NAIL") == ORIGIN) {
 						baseStr = "TREE_LADDER_NAIL";
 					} else {
 						baseStr = "TREE_LADDER";
 					}
 				}
 			}
-			if (sceneName == "TOP" && GetItemStatus ("CUBE") == 0) {
+			if (sceneName == "TOP" && GetItemStatus ("CUBE") == ORIGIN) {
 				baseStr = "TOP_CUBE";
 			}
 			if (sceneName == "FRAME") {
 				if (sceneLook) {
-					if (GetItemStatus ("PLIERS") == 0) {
+					if (GetItemStatus ("PLIERS") == ORIGIN) {
 						baseStr = "FRAME_OPEN_PLIERS";
 					} else {
 						baseStr = "FRAME_OPEN";
@@ -777,15 +777,15 @@ public class GameController : MonoBehaviour
 					ol4Str = "FRAME3_" + num3;
 				}
 			}
-			if (sceneName == "DUSTBOX" && GetItemStatus ("TRASH") == 0) {
+			if (sceneName == "DUSTBOX" && GetItemStatus ("TRASH") == ORIGIN) {
 				baseStr = "DUSTBOX_TRASH";
 			}
 			if (sceneName == "CHOCO") {
-				if (matchGimmick && GetItemStatus ("MATCH") == 0) {
+				if (matchGimmick && GetItemStatus ("MATCH") == ORIGIN) {
 					baseStr = "CHOCO_MATCH";
 				} else if (GetItemStatus ("BOTTLE2") == DISPOSED) {
 					if (sakeGimmick) {
-						if (GetItemStatus ("REDKEY") == 0) {
+						if (GetItemStatus ("REDKEY") == ORIGIN) {
 							baseStr = "CHOCO_KEY";
 						}
 					} else {
@@ -794,31 +794,31 @@ public class GameController : MonoBehaviour
 				}
 			}
 			if (sceneName == "DRAWER1" && drawer1Open) {
-				if (GetItemStatus ("SCISSOR") == 0) {
+				if (GetItemStatus ("SCISSOR") == ORIGIN) {
 					baseStr = "DRAWER1_OPEN_SCISSOR";
 				} else {
 					baseStr = "DRAWER1_OPEN";
 				}
 			}
 			if (sceneName == "DRAWER2" && drawer2Open) {
-				if (GetItemStatus ("BOTTLE") == 0) {
+				if (GetItemStatus ("BOTTLE") == ORIGIN) {
 					baseStr = "DRAWER2_OPEN_BOTTLE";
 				} else {
 					baseStr = "DRAWER2_OPEN";
 				}
 			}
 			if (sceneName == "DRAWER3" && drawer3Open) {
-				if (GetItemStatus ("AX") == 0) {
+				if (GetItemStatus ("AX") == ORIGIN) {
 					baseStr = "DRAWER3_OPEN_AX";
 				} else {
 					baseStr = "DRAWER3_OPEN";
 				}
 			}
-			if (sceneName == "CABINET" && GetItemStatus ("CAMERA") == 0) {
+			if (sceneName == "CABINET" && GetItemStatus ("CAMERA") == ORIGIN) {
 				ol1Str = "CABINET_CAMERA";
 			}
 			if (sceneName == "BEAR") {
-				if (GetItemStatus ("CAMERA") == 0) {
+				if (GetItemStatus ("CAMERA") == ORIGIN) {
 					baseStr = "BEAR_CAMERA";
 				}
 				if (sceneLook2) {
@@ -842,7 +842,7 @@ public class GameController : MonoBehaviour
 				if (mimicDig) {
 					if (lastMimicGimmick) {
 						if (sceneLook) {
-							if (GetItemStatus ("GREENKEY") == 0) {
+							if (GetItemStatus ("GREENKEY") == ORIGIN) {
 								baseStr = "MIMIC_DIG_OPEN_KEY";
 							} else {
 								baseStr = "MIMIC_DIG_OPEN";
@@ -855,7 +855,7 @@ public class GameController : MonoBehaviour
 					} else {
 						baseStr = "MIMIC_DIG";
 					}
-				} else if (mimicGimmick && GetItemStatus ("SCOOP") == 0) {
+				} else if (mimicGimmick && GetItemStatus ("SCOOP") == ORIGIN) {
 					if (sceneLook) {
 						baseStr = "MIMIC_OPEN_SCOOP";
 					} else {
@@ -1073,7 +1073,7 @@ public class GameController : MonoBehaviour
 					if (CheckTouchPos(bearPos)) { 
 						// The bear close-up stays reachable until the first mimic opens. After
 						// that it opens only while the camera is still on the bear.
-						if (!mimicGimmick || GetItemStatus("CAMERA") == 0) {
+						if (!mimicGimmick || GetItemStatus("CAMERA") == ORIGIN) {
 							sceneName = "BEAR"; 
 						}
 					} else if (CheckTouchPos(iglooPos)) { 
@@ -1086,13 +1086,13 @@ public class GameController : MonoBehaviour
 								sceneName = "IGLOO_DOOR";
 							} 
 						}
-					} else if (CheckTouchPos(treePos) && GetItemStatus ("FIREWOOD") == 0) { 
+					} else if (CheckTouchPos(treePos) && GetItemStatus ("FIREWOOD") == ORIGIN) { 
 						sceneName = "TREE";
 					}
 				} else if (directionName == "1E") { 
-					if (CheckTouchPos(pondPos) && GetItemStatus ("FISH") == 0) { 
+					if (CheckTouchPos(pondPos) && GetItemStatus ("FISH") == ORIGIN) { 
 						sceneName = "POND";
-					} else if (CheckTouchPos(mimicPos) && GetItemStatus ("GREENKEY") == 0) { 
+					} else if (CheckTouchPos(mimicPos) && GetItemStatus ("GREENKEY") == ORIGIN) { 
 						if (hotItemName == "SCOOP" && !mimicDig) { 
 							StartCoroutine (DigMimicAnime ());
 							return;
@@ -1115,7 +1115,7 @@ public class GameController : MonoBehaviour
 							StartCoroutine (MomentAnime ("Room/1W_LOCKED", 0.3f));
 							return;
 						} 
-					} else if (CheckTouchPos(groundPos) && GetItemStatus("SKEWER") == 0) { 
+					} else if (CheckTouchPos(groundPos) && GetItemStatus("SKEWER") == ORIGIN) { 
 						sceneName = "GROUND";
 					}
 				} else if (directionName == "1S") { 
@@ -1144,7 +1144,7 @@ public class GameController : MonoBehaviour
 									hatUp = 0; 
 									// Lowering hat 3 while the orange key is still in place gives
 									// the key.
-									if (GetItemStatus("ORANGEKEY") == 0) { 
+									if (GetItemStatus("ORANGEKEY") == ORIGIN) { 
 										GotItemProcedure ("ORANGEKEY", true); 
 										return;
 									} 
@@ -1183,9 +1183,9 @@ public class GameController : MonoBehaviour
 							} 
 						}
 				} else if (directionName == "2N") { 
-					if (CheckTouchPos(kotatsuPos) && GetItemStatus("REDKEY") == 0) { 
+					if (CheckTouchPos(kotatsuPos) && GetItemStatus("REDKEY") == ORIGIN) { 
 						sceneName = "CHOCO";
-					} else if (CheckTouchPos(kotatsuPos) && matchGimmick && GetItemStatus("MATCH") == 0) { 
+					} else if (CheckTouchPos(kotatsuPos) && matchGimmick && GetItemStatus("MATCH") == ORIGIN) { 
 						sceneName = "CHOCO";
 					} else if (CheckTouchPos(bearFace2Pos) && !lastMimicGimmick) { 
 						if (hotItemName == "BAKED_FISH") { 
@@ -1200,13 +1200,13 @@ public class GameController : MonoBehaviour
 						return;
 					}
 				} else if (directionName == "2E") { 
-					if (CheckTouchPos(ladderPos) && GetItemStatus("LADDER") == 0) { 
+					if (CheckTouchPos(ladderPos) && GetItemStatus("LADDER") == ORIGIN) { 
 						sceneName = "LADDERLOCK"; 
-					} else if (CheckTouchPos(bonfirePos) && GetItemStatus("BAKED_FISH") == 0) { 
+					} else if (CheckTouchPos(bonfirePos) && GetItemStatus("BAKED_FISH") == ORIGIN) { 
 						sceneName = "BONFIRE";
 					}
 				} else if (directionName == "2W") { 
-					if (CheckTouchPos(lumpPos) && GetItemStatus("LINE") == 0) { 
+					if (CheckTouchPos(lumpPos) && GetItemStatus("LINE") == ORIGIN) { 
 						if (hotItemName == "SCISSOR") { 
 							StartCoroutine (GetLineAnime ()); 
 						} else { 
@@ -1219,14 +1219,14 @@ public class GameController : MonoBehaviour
 							SetScene (); 
 						} 
 						return;
-					}else if (CheckTouchPos (dustBoxPos) && GetItemStatus ("TRASH") == 0) 
+					}else if (CheckTouchPos (dustBoxPos) && GetItemStatus ("TRASH") == ORIGIN) 
 					{ 
 						sceneName = "DUSTBOX"; 
 					} else if (CheckTouchPos(cabinetPos)) { 
-						if (GetItemStatus ("CAMERA") == 0 || GetItemStatus ("AX") == 0) { 
+						if (GetItemStatus ("CAMERA") == ORIGIN || GetItemStatus ("AX") == ORIGIN) { 
 							sceneName = "CABINET";
 						} 
-					} else if (CheckTouchPos(framePos) && GetItemStatus("PLIERS") == 0) { 
+					} else if (CheckTouchPos(framePos) && GetItemStatus("PLIERS") == ORIGIN) { 
 						sceneName = "FRAME"; 
 					} 
 				} else if (directionName == "2S") { 
@@ -1236,7 +1236,7 @@ public class GameController : MonoBehaviour
 						directionName = "1S"; 
 						fadeFlag = true;
 						SaveData(); 
-					} else if (CheckTouchPos(bambooPos) && GetItemStatus("BAMBOO") == 0) { 
+					} else if (CheckTouchPos(bambooPos) && GetItemStatus("BAMBOO") == ORIGIN) { 
 						GotItemProcedure ("BAMBOO", true); 
 						return;
 					} 
@@ -1251,7 +1251,7 @@ public class GameController : MonoBehaviour
 					} 
 				}else if (sceneName == "BONFIRE") { 
 					if (fishGimmick) { 
-						if (CheckTouchPos(bakedFishPos) && GetItemStatus ("BAKED_FISH") == 0) { 
+						if (CheckTouchPos(bakedFishPos) && GetItemStatus ("BAKED_FISH") == ORIGIN) { 
 							GotItemProcedure ("BAKED_FISH", true); 
 							return;
 						} 
@@ -1274,17 +1274,17 @@ public class GameController : MonoBehaviour
 						} 
 					} 
 				} else if (sceneName == "GROUND") { 
-					if (CheckTouchPos(skewerPos) && GetItemStatus ("SKEWER") == 0) { 
+					if (CheckTouchPos(skewerPos) && GetItemStatus ("SKEWER") == ORIGIN) { 
 						GotItemProcedure ("SKEWER", true); 
 						return;
 					}
 				} else if (sceneName == "TOP") { 
-					if (CheckTouchPos(cubePos) && GetItemStatus ("CUBE") == 0) { 
+					if (CheckTouchPos(cubePos) && GetItemStatus ("CUBE") == ORIGIN) { 
 						GotItemProcedure ("CUBE", true); 
 						return;
 					}
 				} else if (sceneName == "TREE") { 
-					if (CheckTouchPos(orangePos) && GetItemStatus("ORANGE") == 0) { 
+					if (CheckTouchPos(orangePos) && GetItemStatus("ORANGE") == ORIGIN) { 
 						GotItemProcedure ("ORANGE", true); 
 						return;
 					} else if (CheckTouchPos(allPos) && hotItemName == "AX") { 
@@ -1296,7 +1296,7 @@ public class GameController : MonoBehaviour
 					} else if (CheckTouchPos(allPos) && hotItemName == "LADDER") { 
 						moveSound.Play(); 
 						SetItemStatus ("LADDER", DISPOSED, true); 
-					} else if (CheckTouchPos(treeClimbPos) && GetItemStatus("MATCH") == 0 && GetItemStatus("LADDER") == DISPOSED) { 
+					} else if (CheckTouchPos(treeClimbPos) && GetItemStatus("MATCH") == ORIGIN && GetItemStatus("LADDER") == DISPOSED) { 
 						StockScene(); 
 						sceneName = "TOP";
 					}
@@ -1304,7 +1304,7 @@ public class GameController : MonoBehaviour
 					if (frameGimmick) { 
 						if (sceneLook) { 
 							if (CheckTouchPos(frameAllPos)) {
-								if (GetItemStatus ("PLIERS") == 0) { 
+								if (GetItemStatus ("PLIERS") == ORIGIN) { 
 									GotItemProcedure ("PLIERS", true); 
 									return;
 								} else { 
@@ -1362,7 +1362,7 @@ public class GameController : MonoBehaviour
 						} 
 					}
 				} else if (sceneName == "DUSTBOX") { 
-					if (CheckTouchPos(trashPos) && GetItemStatus ("TRASH") == 0) { 
+					if (CheckTouchPos(trashPos) && GetItemStatus ("TRASH") == ORIGIN) { 
 						GotItemProcedure ("TRASH", true); 
 						return;
 					} 
@@ -1372,12 +1372,12 @@ public class GameController : MonoBehaviour
 						return;
 					} 
 				} else if (sceneName == "CHOCO") { 
-					if (CheckTouchPos(redKeyPos) && matchGimmick && GetItemStatus ("MATCH") == 0) { 
+					if (CheckTouchPos(redKeyPos) && matchGimmick && GetItemStatus ("MATCH") == ORIGIN) { 
 						GotItemProcedure ("MATCH", true); 
 						return;
 					} else if (GetItemStatus ("BOTTLE2") == DISPOSED) { 
 						if (sakeGimmick) { 
-							if (CheckTouchPos(redKeyPos) && GetItemStatus ("REDKEY") == 0) { 
+							if (CheckTouchPos(redKeyPos) && GetItemStatus ("REDKEY") == ORIGIN) { 
 								GotItemProcedure ("REDKEY", true); 
 								return;
 							} 
@@ -1428,7 +1428,7 @@ public class GameController : MonoBehaviour
 					}
 				} else if (sceneName == "DRAWER1") { 
 					if (drawer1Open) { 
-						if (CheckTouchPos(drawerItemPos) && GetItemStatus ("SCISSOR") == 0) { 
+						if (CheckTouchPos(drawerItemPos) && GetItemStatus ("SCISSOR") == ORIGIN) { 
 							GotItemProcedure ("SCISSOR", true); 
 							return;
 						} 
@@ -1464,7 +1464,7 @@ public class GameController : MonoBehaviour
 					}
 				} else if (sceneName == "DRAWER2") { 
 					if (drawer2Open) { 
-						if (CheckTouchPos(drawerItemPos) && GetItemStatus ("BOTTLE") == 0) { 
+						if (CheckTouchPos(drawerItemPos) && GetItemStatus ("BOTTLE") == ORIGIN) { 
 							GotItemProcedure ("BOTTLE", true); 
 							return;
 						} 
@@ -1514,7 +1514,7 @@ public class GameController : MonoBehaviour
 					}
 				} else if (sceneName == "DRAWER3") { 
 					if (drawer3Open) { 
-						if (CheckTouchPos(drawerItemPos) && GetItemStatus ("AX") == 0) { 
+						if (CheckTouchPos(drawerItemPos) && GetItemStatus ("AX") == ORIGIN) { 
 							GotItemProcedure ("AX", true); 
 							return;
 						} 
@@ -1553,7 +1553,7 @@ public class GameController : MonoBehaviour
 							StartCoroutine (MomentAnime ("CloseUp/DRAWER3_ON4", 0.3f)); 
 							if (gimmickTrigger == 1) { 
 								gimmickTrigger = 2; 
-							} else if (gimmickTrigger == 5 && GetItemStatus("MATCH") != 0) { 
+							} else if (gimmickTrigger == 5 && GetItemStatus("MATCH") != ORIGIN) { 
 								gimmickTrigger = 0; 
 								StartCoroutine (Drawer3Anime ()); 
 							} else { 
@@ -1563,10 +1563,10 @@ public class GameController : MonoBehaviour
 						} 
 					}
 				} else if (sceneName == "CABINET") { 
-					if (CheckTouchPos(cabinetCameraPos) && GetItemStatus("CAMERA") == 0) { 
+					if (CheckTouchPos(cabinetCameraPos) && GetItemStatus("CAMERA") == ORIGIN) { 
 						GotItemProcedure ("CAMERA", true); 
 						return;
-					} else if (CheckTouchPos(drawer1Pos) && GetItemStatus ("SCISSOR") == 0) { 
+					} else if (CheckTouchPos(drawer1Pos) && GetItemStatus ("SCISSOR") == ORIGIN) { 
 						StockScene(); 
 						if (drawer1Open) { 
 							drawerSound.Play(); 
@@ -1576,7 +1576,7 @@ public class GameController : MonoBehaviour
 						} else { 
 							sceneName = "DRAWER1"; 
 						} 
-					} else if (CheckTouchPos(drawer2Pos) && GetItemStatus ("BOTTLE") == 0) { 
+					} else if (CheckTouchPos(drawer2Pos) && GetItemStatus ("BOTTLE") == ORIGIN) { 
 						StockScene(); 
 						if (drawer2Open) { 
 							drawerSound.Play(); 
@@ -1586,7 +1586,7 @@ public class GameController : MonoBehaviour
 						} else { 
 							sceneName = "DRAWER2"; 
 						} 
-					} else if (CheckTouchPos(drawer3Pos) && GetItemStatus ("AX") == 0) { 
+					} else if (CheckTouchPos(drawer3Pos) && GetItemStatus ("AX") == ORIGIN) { 
 						StockScene(); 
 						if (drawer3Open) { 
 							drawerSound.Play(); 
@@ -1630,7 +1630,7 @@ public class GameController : MonoBehaviour
 								if (sceneLook) { 
 									// sceneName is set before the item is taken, so closing the
 									// item view returns to the room.
-									if (CheckTouchPos(greenKeyPos) && GetItemStatus ("GREENKEY") == 0) { 
+									if (CheckTouchPos(greenKeyPos) && GetItemStatus ("GREENKEY") == ORIGIN) { 
 										sceneLook = false; 
 										sceneName = "BLANK"; 
 										GotItemProcedure ("GREENKEY", true); 
@@ -1641,7 +1641,7 @@ public class GameController : MonoBehaviour
 										SetScene (); 
 										return;
 									} 
-								} else if (CheckTouchPos(mimicOpenPos) && GetItemStatus("GREENKEY") == 0) { 
+								} else if (CheckTouchPos(mimicOpenPos) && GetItemStatus("GREENKEY") == ORIGIN) { 
 									mimicOpenSound.Play(); 
 									sceneLook = true; 
 									SetScene (); 
@@ -1692,7 +1692,7 @@ public class GameController : MonoBehaviour
 							StartCoroutine (DigMimicAnime ()); 
 							return;
 						} else if (sceneLook) { 
-							if (CheckTouchPos(scoopPos) && GetItemStatus ("SCOOP") == 0) { 
+							if (CheckTouchPos(scoopPos) && GetItemStatus ("SCOOP") == ORIGIN) { 
 								sceneLook = false; 
 								sceneName = "BLANK"; 
 								GotItemProcedure ("SCOOP", true); 
@@ -1703,7 +1703,7 @@ public class GameController : MonoBehaviour
 								SetScene (); 
 								return;
 							} 
-						} else if (CheckTouchPos(mimicOpenPos) && GetItemStatus("SCOOP") == 0) {
+						} else if (CheckTouchPos(mimicOpenPos) && GetItemStatus("SCOOP") == ORIGIN) {
 							mimicOpenSound.Play(); 
 							sceneLook = true; 
 							SetScene (); 
@@ -1754,7 +1754,7 @@ public class GameController : MonoBehaviour
 							SetScene (); 
 						} 
 						return;
-					} else if (CheckTouchPos(bearCameraPos) && GetItemStatus("CAMERA") == 0) { 
+					} else if (CheckTouchPos(bearCameraPos) && GetItemStatus("CAMERA") == ORIGIN) { 
 						GotItemProcedure ("CAMERA", true); 
 						return;
 					} 
@@ -2692,15 +2692,15 @@ public class GameController : MonoBehaviour
 			tipsNum = 6; 
 		} else if (GetItemStatus("PLIERS") != DISPOSED) { 
 			tipsNum = 7; 
-		} else if (GetItemStatus ("TACKLE") == 0) { 
+		} else if (GetItemStatus ("TACKLE") == ORIGIN) { 
 			tipsNum = 8; 
-		} else if (GetItemStatus ("FISH") == 0) { 
+		} else if (GetItemStatus ("FISH") == ORIGIN) { 
 			tipsNum = 9; 
-		} else if (GetItemStatus ("MATCH") == 0) { 
+		} else if (GetItemStatus ("MATCH") == ORIGIN) { 
 			tipsNum = 10; 
 		} else if (!drawer3Open) { 
 			tipsNum = 11; 
-		} else if (GetItemStatus ("BAKED_FISH") == 0) { 
+		} else if (GetItemStatus ("BAKED_FISH") == ORIGIN) { 
 			tipsNum = 12; 
 		} else { 
 			tipsNum = 13; 
