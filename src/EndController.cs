@@ -228,6 +228,6 @@ public class EndController : MonoBehaviour
     }
     void SetPos()
     {
-        allPos = new TouchPoint(0f, 0f, 720f, 1160f);
+        allPos = new TouchPoint(0f, 0f, refWidth, 1160f);
     }
 }

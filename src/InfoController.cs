@@ -454,7 +454,7 @@ public class InfoController : MonoBehaviour {
     //タッチ可能範囲の参照解像度を720*1280とし、範囲を決めるメソッド
     void SetPos() {
         // Rectangles are in 720x1280 reference units with y measured from the bottom.
-        allPos = new TouchPoint(0, 0, 720, 1160);
+        allPos = new TouchPoint(0, 0, refWidth, 1160);
         resetPos = new TouchPoint(110, 930, 610, 1080);
         languagePos = new TouchPoint(110, 780, 610, 930);
         privacyPos = new TouchPoint(110, 650, 610, 780);

@@ -206,6 +206,6 @@ public class TipsController : MonoBehaviour {
     //タッチ可能範囲の参照解像度を720*1280とし、範囲を決めるメソッド
     void SetPos() {
         // Covers y 0–1160 of the reference height, leaving the top 120 units out of the tap area.
-        allPos = new TouchPoint(0, 0, 720, 1160);
+        allPos = new TouchPoint(0, 0, refWidth, 1160);
     }
 }

@@ -328,7 +328,7 @@ public class TitleController : MonoBehaviour {
     //タッチ可能範囲の参照解像度を720*1280とし、範囲を決めるメソッド
     void SetPos() {
         //位置を計算する
-        allPos = new TouchPoint(0, 0, 720, 1160);
+        allPos = new TouchPoint(0, 0, refWidth, 1160);
         englishPos = new TouchPoint(100, 420, 620, 600);
         japanesePos = new TouchPoint(100, 740, 620, 920);
     }
