@@ -149,7 +149,7 @@ public class GameController : MonoBehaviour
 	public bool entryFlag;
 	public bool fadeFlag;
 	public bool fromInfo;
-    int num0, num1, num2, num3;
+    int frameDial0, frameDial1, frameDial2, frameDial3;
 	int nowPhoto;
 	int hatUp;
 
@@ -379,7 +379,7 @@ public class GameController : MonoBehaviour
 		ShowAlert(false);
 		sceneLook = sceneLook2 = itemLook = itemLook2 = false;
 		gimmickTrigger = gimmickTrigger2 = nowPhoto =
-		num0 = num1 = num2 = num3 = 0;
+		frameDial0 = frameDial1 = frameDial2 = frameDial3 = 0;
 		hatUp = 0;
 		//シーン切り替え
 		SetScene();
@@ -771,10 +771,10 @@ public class GameController : MonoBehaviour
 				} else if (GetItemStatus ("CUBE") == DISPOSED) {
 					baseStr = "FRAME_CUBE";
 				} else {
-					ol1Str = "FRAME0_" + num0;
-					ol2Str = "FRAME1_" + num1;
-					ol3Str = "FRAME2_" + num2;
-					ol4Str = "FRAME3_" + num3;
+					ol1Str = "FRAME0_" + frameDial0;
+					ol2Str = "FRAME1_" + frameDial1;
+					ol3Str = "FRAME2_" + frameDial2;
+					ol4Str = "FRAME3_" + frameDial3;
 				}
 			}
 			if (sceneName == "DUSTBOX" && GetItemStatus ("TRASH") == ORIGIN) {
@@ -1324,37 +1324,37 @@ public class GameController : MonoBehaviour
 						// The frame lock opens only while CUBE is the selected item and the four
 						// dials read 3,1,4,2. Each dial cycles 0..4 and wraps back to 0, so it
 						// takes at most four taps to reach any digit.
-						if (CheckTouchPos(frameAllPos) && hotItemName == "CUBE" && num0 == 3 && num1 == 1 && num2 == 4 && num3 == 2) { 
+						if (CheckTouchPos(frameAllPos) && hotItemName == "CUBE" && frameDial0 == 3 && frameDial1 == 1 && frameDial2 == 4 && frameDial3 == 2) { 
 							StartCoroutine (FrameAnime());
 							return;
 						} else if (CheckTouchPos(frame0Pos)) { 
-							num0++; 
-							if (num0 >= 5) { 
-								num0 = 0; 
+							frameDial0++; 
+							if (frameDial0 >= 5) { 
+								frameDial0 = 0; 
 							} 
 							clickSound.Play();
 							SetScene (); 
 							return;
 						} else if (CheckTouchPos(frame1Pos)) { 
-							num1++; 
-							if (num1 >= 5) { 
-								num1 = 0; 
+							frameDial1++; 
+							if (frameDial1 >= 5) { 
+								frameDial1 = 0; 
 							} 
 							clickSound.Play();
 							SetScene (); 
 							return;
 						} else if (CheckTouchPos(frame2Pos)) { 
-							num2++; 
-							if (num2 >= 5) { 
-								num2 = 0; 
+							frameDial2++; 
+							if (frameDial2 >= 5) { 
+								frameDial2 = 0; 
 							} 
 							clickSound.Play();
 							SetScene (); 
 							return;
 						} else if (CheckTouchPos(frame3Pos)) { 
-							num3++; 
-							if (num3 >= 5) { 
-								num3 = 0; 
+							frameDial3++; 
+							if (frameDial3 >= 5) { 
+								frameDial3 = 0; 
 							} 
 							clickSound.Play();
 							SetScene (); 
@@ -2196,9 +2196,9 @@ public class GameController : MonoBehaviour
 	}
 
 	//一拍停止
-	IEnumerator MomentAnime(string SceneName, float tm){
-		SetSceneImage(SceneName, 10);
-		yield return new WaitForSeconds (tm);
+	IEnumerator MomentAnime(string imgName, float waitTime){
+		SetSceneImage(imgName, 10);
+		yield return new WaitForSeconds (waitTime);
 		SetScene();
 	}
 
@@ -2235,7 +2235,7 @@ public class GameController : MonoBehaviour
 			sceneStock4 = "BLANK"; 
 			sceneLook = sceneLook2 = false; 
 			gimmickTrigger = gimmickTrigger2 = 0; 
-			num0 = num1 = num2 = num3 = 0; 
+			frameDial0 = frameDial1 = frameDial2 = frameDial3 = 0; 
 			hatUp = 0; 
 		}
 		searchSound.Play();
@@ -2414,8 +2414,8 @@ public class GameController : MonoBehaviour
 	}
 		
 	//ボタン表示
-	void SwitchButtons(bool bl){
-		if (bl) { 
+	void SwitchButtons(bool onOff){
+		if (onOff) { 
 			buttonStat = true; 
 			turnRightButton.gameObject.SetActive (true); 
 			turnLeftButton.gameObject.SetActive (true); 
