@@ -23,7 +23,7 @@ public class InfoController : MonoBehaviour {
     public string adUnitId;
 
     //Screen touch detection
-    private UnityEngine.Vector3 touchPos;
+    private Vector3 touchPos;
 
     //Base image
     private GameObject baseImage;

@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class TipsController : MonoBehaviour {
     //Screen touch detection
-    private UnityEngine.Vector3 touchPos;
+    private Vector3 touchPos;
 
     public Button returnButton;
 

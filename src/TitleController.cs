@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class TitleController : MonoBehaviour {
     //Screen touch detection
-    private UnityEngine.Vector3 touchPos;
+    private Vector3 touchPos;
 
 
     //REFERENCE RESOLUTION_720*1280
